@@ -1,0 +1,47 @@
+using System.Collections.Generic;
+using System.Linq;
+
+namespace HutongGames.PlayMaker.Actions
+{
+	[ActionCategory(ActionCategory.Array)]
+	[Tooltip("Delete an item from a array.")]
+	public class ArrayDeleteItem : FsmStateAction
+	{
+		[RequiredField]
+		[UIHint(UIHint.Variable)]
+		[Tooltip("The Array Variable to use.")]
+		public FsmArray array;
+
+		[RequiredField]
+		[MatchElementType("array")]
+		[Tooltip("Item to add.")]
+		public FsmVar value;
+
+		public override void Reset()
+		{
+			array = null;
+			value = null;
+		}
+
+		public override void OnEnter()
+		{
+			DoDeleteAt();
+
+			Finish();
+		}
+
+		void DoDeleteAt()
+		{
+			if (array == null || array.Length == 0)
+			{
+				return;
+			}
+            
+			List<object> objList = new List<object>((object[])array.Values);
+		    // All matching entries are removed, not only the first; matching uses objectReference,
+		    // so non-object values do not match.
+		    objList.RemoveAll(item => Equals(item, value.objectReference));
+			array.Values = objList.ToArray();
+        }
+	}
+}

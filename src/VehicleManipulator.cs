@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class VehicleManipulator : MonoBehaviour
+{
+    public enum Position
+    {
+        LeftLane,
+        Center,
+        RightLane,
+    }
+}
