@@ -10,6 +10,7 @@ public class SplashController : MonoBehaviour
 
     private void Start()
     {
+        _hasDocumentaryBeenDisplayedAsIntro = PlayerPrefs.GetInt("HasDocumentaryBeenDisplayedAsIntro");
         // Starts the song, if enabled, as the splash appears.
         FindObjectOfType<AudioController>().PlayAudioClip();
         Screen.orientation = ScreenOrientation.LandscapeLeft;

@@ -58,6 +58,24 @@ public class AppTests : EngineTest
         Assert.True(splash.SplashAnimatorController.GetBool("ContinueIntro"));
     }
 
+    [Theory]
+    [InlineData(1, "Main")]
+    [InlineData(0, null)]
+    public void SplashLoadsMainOnlyOnceTheDocumentaryWasShown(int hasBeenDisplayed, string scene)
+    {
+        PlayerPrefs.SetInt("HasDocumentaryBeenDisplayedAsIntro", hasBeenDisplayed);
+        MakeRadio();
+        SplashController splash = Make<SplashController>("Splash");
+        splash.SplashAnimatorController = splash.gameObject.AddComponent<Animator>();
+        Frames(1);
+
+        splash.gameObject.SendMessage("LoadMain");
+        Assert.Equal(scene, LoadedScene.name);
+
+        Make<SplashController>("Splash").gameObject.SendMessage("LoadNextScene");
+        Assert.Equal("Intro2", LoadedScene.name);
+    }
+
     [Fact]
     public void VideoEventsActOnlyInTheirScenes()
     {
