@@ -122,8 +122,7 @@ public class KombiController : MonoBehaviour
                 // animation trigger can play.
                 StartCoroutine(SimulateSwipe(2, OnSwipeLeft));
             }
-
-            if (KombiRoadPosition == KombiPosition.Center)
+            else if (KombiRoadPosition == KombiPosition.Center)
             {
                 OnSwipeLeft();
             }
@@ -135,8 +134,7 @@ public class KombiController : MonoBehaviour
             {
                 StartCoroutine(SimulateSwipe(2, OnSwipeRight));
             }
-
-            if (KombiRoadPosition == KombiPosition.Center)
+            else if (KombiRoadPosition == KombiPosition.Center)
             {
                 OnSwipeRight();
             }
