@@ -11,10 +11,8 @@ namespace RenderHeads.Media.AVProVideo
     {
         public enum EventType
         {
-            MetaDataReady,
             ReadyToPlay,
             Started,
-            FirstFrameReady,
             FinishedPlaying
         }
     }

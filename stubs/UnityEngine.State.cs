@@ -45,22 +45,22 @@ namespace UnityEngine
 
     public enum ScreenOrientation
     {
-        Portrait = 1,
-        PortraitUpsideDown = 2,
-        LandscapeLeft = 3,
-        LandscapeRight = 4
+        Portrait,
+        LandscapeLeft,
+        LandscapeRight
     }
 
     public static class Screen
     {
         public static ScreenOrientation orientation;
         public static Resolution currentResolution;
-        public static bool fullScreen;
 
+        /// <summary>
+        /// The size set becomes the current resolution; the fullscreen flag is not kept.
+        /// </summary>
         public static void SetResolution(int width, int height, bool fullscreen)
         {
             currentResolution = new Resolution { width = width, height = height };
-            fullScreen = fullscreen;
         }
     }
 

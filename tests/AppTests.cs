@@ -174,6 +174,7 @@ public class AppTests : EngineTest
     [Fact]
     public void MainScreenOpensTheBiographyAndTurnsToPortrait()
     {
+        Screen.orientation = ScreenOrientation.LandscapeLeft;
         Screen.currentResolution = new Resolution { width = 1920, height = 1080 };
         MainController main = Make<MainController>("Main");
         PlayMakerFSM fsm = main.gameObject.AddComponent<PlayMakerFSM>();
