@@ -64,7 +64,7 @@ public static class Program
         Print("right swipe", Van());
 
         int frames = 0;
-        while (_kombi.StoppingPoints.Count > 0 || _kombi.IsInputDisabled)
+        while ((_kombi.StoppingPoints.Count > 0 || _kombi.IsInputDisabled) && frames < 200)
         {
             Play(1);
             frames++;

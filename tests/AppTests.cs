@@ -30,15 +30,10 @@ public class AppTests : EngineTest
         AudioSource source = MakeRadio();
         Frames(1);
 
-        FindAudio().PlayAudioClip();
+        source.GetComponent<AudioController>().PlayAudioClip();
 
         Assert.Equal(isPlaying, source.isPlaying);
         Assert.Equal(isPlaying ? "The Fisherman" : null, source.clip?.name);
-    }
-
-    private static AudioController FindAudio()
-    {
-        return UnityEngine.Object.FindObjectOfType<AudioController>();
     }
 
     [Fact]
