@@ -53,7 +53,7 @@ namespace UnityEngine
             {
                 Host.Objects.Remove(gameObject);
                 gameObject.Components.ForEach(item => item.IsDestroyed = true);
-                Host.Objects.Where(item => ReferenceEquals(item.transform.parent, gameObject.transform)).ToList().ForEach(Destroy);
+                gameObject.Children.ForEach(Destroy);
             }
         }
 
@@ -106,8 +106,16 @@ namespace UnityEngine
 
         public T GetComponentInChildren<T>() where T : class
         {
-            return GetComponent<T>() ?? Host.Objects.Where(item => item.transform.parent == transform)
-                .Select(item => item.GetComponentInChildren<T>()).FirstOrDefault(item => item != null);
+            return GetComponent<T>() ?? Children.Select(item => item.GetComponentInChildren<T>()).FirstOrDefault(item => item != null);
+        }
+
+        /// <summary>
+        /// The objects whose transform's parent is this one's, by reference, so it holds while this
+        /// one is being destroyed.
+        /// </summary>
+        internal List<GameObject> Children
+        {
+            get { return Host.Objects.Where(item => ReferenceEquals(item.transform.parent, transform)).ToList(); }
         }
 
         /// <summary>
