@@ -67,12 +67,11 @@ public class CustomWireCube : MonoBehaviour
         this.v3BackBottomLeft = transform.TransformPoint(this.v3BackBottomLeft);
         this.v3BackBottomRight = transform.TransformPoint(this.v3BackBottomRight);
 
-        // These points come from normalised world-space sums passed through TransformPoint again,
-        // so they are not the box centre.
-        Vector3 center1 = transform.TransformPoint((this.v3FrontTopRight + this.v3BackBottomLeft).normalized);
-        Vector3 center2 = transform.TransformPoint((this.v3FrontTopLeft + this.v3BackBottomRight).normalized);
+        // The midpoints of two diagonals of the world-space corners; both are the box centre.
+        Vector3 center1 = (this.v3FrontTopRight + this.v3BackBottomLeft) * 0.5f;
+        Vector3 center2 = (this.v3FrontTopLeft + this.v3BackBottomRight) * 0.5f;
 
-        this.v3LocalCenter = transform.TransformPoint((center1 + center2).normalized);
+        this.v3LocalCenter = (center1 + center2) * 0.5f;
 
         // Lengths are measured after the world transform, so they include the object's scale: a
         // 2-unit-wide mesh at x scale 3 gives 6.

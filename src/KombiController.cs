@@ -155,13 +155,14 @@ public class KombiController : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops for 8 seconds, removes the stopping point's path object, then waits 2 more seconds for
-    /// the accelerate animation before input returns.
+    /// Stops for 8 seconds, removes the stopping point and its path object, then waits 2 more seconds
+    /// for the accelerate animation before input returns.
     /// </summary>
     private IEnumerator WaitAndAccelerate(StoppingPoint stoppingPoint)
     {
         yield return new WaitForSeconds(8f);
         Destroy(stoppingPoint.Path.gameObject);
+        StoppingPoints.Remove(stoppingPoint);
 
         KombiAnimator.SetTrigger(Accelerate);
         yield return new WaitForSeconds(2f);

@@ -64,12 +64,13 @@ public class MenuController : MonoBehaviour
     }
 
     /// <summary>
-    /// Each Load method only records the scene and plays MenuOut; the load itself happens later in
-    /// LoadSelectedScene.
+    /// Each Load method only records the scene and hides the menu with MenuOut; the load itself
+    /// happens later in LoadSelectedScene.
     /// </summary>
     public void LoadWhoIs()
     {
         _sceneToLoad = "WhoIs";
+        _isMenuDisplaying = false;
         _menuAnimator.SetTrigger("MenuOut");
     }
 
@@ -79,30 +80,35 @@ public class MenuController : MonoBehaviour
         PlayerPrefs.SetInt("HasDocumentaryBeenDisplayedAsIntro", 0);
         // then load
         _sceneToLoad = "SplashScene_001";
+        _isMenuDisplaying = false;
         _menuAnimator.SetTrigger("MenuOut");
     }
 
     public void LoadVinyls()
     {
         _sceneToLoad = "Vinyls";
+        _isMenuDisplaying = false;
         _menuAnimator.SetTrigger("MenuOut");
     }
 
     public void LoadGigs()
     {
         _sceneToLoad = "Gigs";
+        _isMenuDisplaying = false;
         _menuAnimator.SetTrigger("MenuOut");
     }
 
     public void LoadLinks()
     {
         _sceneToLoad = "Links";
+        _isMenuDisplaying = false;
         _menuAnimator.SetTrigger("MenuOut");
     }
 
     public void LoadPhotos()
     {
         _sceneToLoad = "Photos";
+        _isMenuDisplaying = false;
         _menuAnimator.SetTrigger("MenuOut");
     }
 

@@ -71,6 +71,20 @@ namespace HutongGames.PlayMaker
     public class FsmVar
     {
         public UnityEngine.Object objectReference;
+        private object _value;
+
+        /// <summary>
+        /// The value the variable holds: the one it was set to, else its object reference.
+        /// </summary>
+        public object GetValue()
+        {
+            return _value ?? objectReference;
+        }
+
+        public void SetValue(object value)
+        {
+            _value = value;
+        }
     }
 
     public enum ActionCategory

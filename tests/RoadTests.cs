@@ -124,6 +124,11 @@ public class RoadTests : EngineTest
         Assert.True(kombi.IsInputDisabled);
         Frames(1);
         Assert.False(kombi.IsInputDisabled);
+
+        // The van halted short of the point: the point goes with its object, so it stops only once.
+        Frames(1);
+        Assert.Single(Triggers(kombi), "Decelerate");
+        Assert.False(kombi.IsInputDisabled);
     }
 
     [Fact]

@@ -115,11 +115,15 @@ public class ToolTests : EngineTest
             value = new FsmVar { objectReference = match }
         };
         ArrayDeleteItem onEmpty = new ArrayDeleteItem { array = new FsmArray(), value = action.value };
+        ArrayDeleteItem onInts = new ArrayDeleteItem { array = new FsmArray { Values = new object[] { 3, 4, 3 } }, value = new FsmVar() };
+        onInts.value.SetValue(3);
 
         action.OnEnter();
         onEmpty.OnEnter();
+        onInts.OnEnter();
 
         Assert.Equal(new object[] { other }, action.array.Values);
+        Assert.Equal(new object[] { 4 }, onInts.array.Values);
         Assert.True(action.Finished);
         Assert.Empty(onEmpty.array.Values);
         Assert.True(onEmpty.Finished);

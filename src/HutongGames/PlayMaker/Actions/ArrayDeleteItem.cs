@@ -38,9 +38,8 @@ namespace HutongGames.PlayMaker.Actions
 			}
             
 			List<object> objList = new List<object>((object[])array.Values);
-		    // All matching entries are removed, not only the first; matching uses objectReference,
-		    // so non-object values do not match.
-		    objList.RemoveAll(item => Equals(item, value.objectReference));
+		    // All matching entries are removed, not only the first.
+		    objList.RemoveAll(item => Equals(item, value.GetValue()));
 			array.Values = objList.ToArray();
         }
 	}
