@@ -37,7 +37,7 @@ namespace HutongGames.PlayMaker.Actions
 				return;
 			}
             
-			List<object> objList = new List<object>((object[])array.Values);
+			List<object> objList = new List<object>(array.Values);
 		    // All matching entries are removed, not only the first.
 		    objList.RemoveAll(item => Equals(item, value.GetValue()));
 			array.Values = objList.ToArray();
