@@ -25,11 +25,11 @@ public class MultiMenuButtonStyling : MonoBehaviour
             return;
         }
         
-        foreach (var take in MenuButtons)
+        foreach (var button in MenuButtons)
         {
             // Every listed button needs an Image and a child Text.
-            take.GetComponent<Image>().sprite = ButtonImage;
-            var text = take.GetComponentInChildren<Text>();
+            button.GetComponent<Image>().sprite = ButtonImage;
+            var text = button.GetComponentInChildren<Text>();
             text.font = ButtonFont;
             text.color = ButtonColor;
         }
